@@ -12,6 +12,6 @@ chmod +x app new
 $u $d/app $d/new
 t job '[ ! -e new ] && grep -q new app && [ "$(cat log)" = "$(printf "old\nnew")" ]'
 t args '$u | grep -q 参数不足'
-t fail '$u $d/x $d/none | grep -q "Update Failed"'
+t fail '$u $d/app $d/none | grep -q "Update Failed" && [ -e app ]'
 echo "$p passed, $f failed"
 [ $f = 0 ]

@@ -35,8 +35,7 @@ class Program
             Console.WriteLine("Replacing...");
 
             // 替换文件
-            File.Delete(targetExe);
-            File.Move(newFile, targetExe);
+            File.Move(newFile, targetExe, true);
 
             Console.WriteLine("Start New Exe...");
 
